@@ -1,0 +1,52 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TouchDrag : MonoBehaviour
+{
+    public GameObject obj;
+
+    float radius;
+    Transform oT;
+    bool selected;
+    SphereCollider controller;//reference to script's collider
+    bool isKinematic;
+    bool en1;
+
+    public virtual void Start()
+    {
+        // A missing "play" key reads as 0, so en1 is true.
+        if (PlayerPrefs.GetInt("play", 0) == 0)
+        {
+            en1 = true;
+        }
+        else
+        {
+            en1 = false;
+        }
+    }
+
+    public virtual void Awake()
+    {
+        if (obj)
+        {
+            oT = obj.transform;
+        }
+        else
+        {
+            // Disabling only stops Unity's per-frame calls on this component; Start still never
+            // runs while disabled, so en1 keeps its default false until the component is enabled.
+            TouchDrag d = (TouchDrag)GetComponent(typeof(TouchDrag));
+            d.enabled = false;
+        }
+    }
+
+    public virtual void FixedUpdate()
+    {
+    }
+
+
+    public virtual void Main()
+    {
+
+    }
+}
