@@ -42,6 +42,12 @@ public class TouchDrag : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
+        // A finger moves the basket sideways to the finger's x; height and depth stay.
+        if (en1 && Input.touchCount > 0)
+        {
+            Vector3 p = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+            oT.position = new Vector3(p.x, oT.position.y, oT.position.z);
+        }
     }
 
 

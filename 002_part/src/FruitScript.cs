@@ -10,6 +10,6 @@ public class FruitScript : MonoBehaviour {
 	}
 	
 	void  Update (){
-		transform.Translate((0) * Vector3.down * Time.deltaTime);	
+		transform.Translate(SpawnerScript.speed * Vector3.down * Time.deltaTime);	
 	}
 }

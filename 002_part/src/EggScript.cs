@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class EggScript : MonoBehaviour {
+	
+	public static int misseddec, scoree;
+	
+	void Update () {
+		// Anything that falls below the basket was missed. Missing 3 fruits in a row ends the
+		// game; a missed bomb does not count.
+		if(transform.position.y < -4.5f)
+		{
+			if(tag!="stone")
+			{
+				misseddec++;
+				if(misseddec>=3)
+				{
+					GameOver.goverbird = true;
+				}
+			}
+			Destroy(gameObject);
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Excell : Points {
+	
+	public Excell () {
+		message = "Excellent!";
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GUIScript : MonoBehaviour {
+	
+	public static int countcross;
+	
+	void Start () {
+		countcross = 0;
+	}
+	
+	void OnGUI () {
+		GUI.Label(new Rect(10, 10, 300, 50), "Score: " + PlayerScript.theScore);
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TPoints : Points {
+	
+	public TPoints () {
+		message = "+10";
+	}
+}
