@@ -308,15 +308,14 @@ namespace UnityEngine
 	{
 		const string file = "PlayerPrefs.txt";
 		static Dictionary<string, string> Read() => File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Split('=')).ToDictionary(p => p[0], p => p[1]) : new Dictionary<string, string>();
-		static string Get(string key) => Read().GetValueOrDefault(key);
 		static void Set(string key, IFormattable value)
 		{
 			var all = Read();
 			all[key] = value.ToString(null, CultureInfo.InvariantCulture);
 			File.WriteAllLines(file, all.Select(p => p.Key + "=" + p.Value));
 		}
-		public static int GetInt(string key, int defaultValue) => Get(key) == null ? defaultValue : int.Parse(Get(key));
-		public static float GetFloat(string key, float defaultValue) => Get(key) == null ? defaultValue : float.Parse(Get(key), CultureInfo.InvariantCulture);
+		public static int GetInt(string key, int defaultValue) => Read().TryGetValue(key, out var v) ? int.Parse(v) : defaultValue;
+		public static float GetFloat(string key, float defaultValue) => Read().TryGetValue(key, out var v) ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
 		public static void SetInt(string key, int value) => Set(key, value);
 		public static void SetFloat(string key, float value) => Set(key, value);
 	}
