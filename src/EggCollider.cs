@@ -23,14 +23,14 @@ public class EggCollider : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(stone_sound, GameObject.Find("Main Camera").transform.position);
 				// The counter can keep rising, but the game-over flag is set only on the first
 				// bomb hit.
-				GUIScript.countcross++;
+				GUIScript.bombHits++;
 				
-				if(GUIScript.countcross==1)
+				if(GUIScript.bombHits==1)
 				{
-					GameOver.goverbird = true;				
+					GameOver.isOver = true;				
 				}	
-				EggScript.misseddec = 0;
-				EggScript.scoree = 0;
+				EggScript.missedInRow = 0;
+				EggScript.bonusScore = 0;
 				// Removing the basket and this collider stops any further catches. The animation
 				// then shows the broken basket.
 				Destroy(GameObject.Find("Bucket"));
@@ -44,16 +44,16 @@ public class EggCollider : MonoBehaviour {
 				gameObject.AddComponent("TPoints");
 				AudioSource.PlayClipAtPoint(fruit_basket, GameObject.Find("Main Camera").transform.position);
 				PlayerScript.theScore+=10;
-				EggScript.misseddec = 0;
-				EggScript.scoree+=10;
+				EggScript.missedInRow = 0;
+				EggScript.bonusScore+=10;
 			}
 			else
 			{
 				gameObject.AddComponent("Points");
 				AudioSource.PlayClipAtPoint(normal_fruit, transform.position);
 				PlayerScript.theScore+=1;
-				EggScript.misseddec = 0;
-				EggScript.scoree+=1;
+				EggScript.missedInRow = 0;
+				EggScript.bonusScore+=1;
 			}
 			
 			

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class EggScript : MonoBehaviour {
 	
-	public static int misseddec, scoree;
+	public static int missedInRow, bonusScore;
 	
 	void Update () {
 		// Anything that falls below the basket was missed. Missing 3 fruits in a row ends the
@@ -11,10 +11,10 @@ public class EggScript : MonoBehaviour {
 		{
 			if(tag!="stone")
 			{
-				misseddec++;
-				if(misseddec>=3)
+				missedInRow++;
+				if(missedInRow>=3)
 				{
-					GameOver.goverbird = true;
+					GameOver.isOver = true;
 				}
 			}
 			Destroy(gameObject);

@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class GUIScript : MonoBehaviour {
 	
-	public static int countcross;
+	public static int bombHits;
 	
 	void Start () {
-		countcross = 0;
+		bombHits = 0;
 	}
 	
 	void OnGUI () {

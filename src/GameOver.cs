@@ -2,17 +2,17 @@ using UnityEngine;
 
 public class GameOver : MonoBehaviour {
 	
-	public static bool goverbird;
+	public static bool isOver;
 	
 	float waited;
 	
 	void Start () {
-		goverbird = false;
+		isOver = false;
 	}
 	
 	void Update () {
 		// Leaves the broken basket's animation about two seconds before the loser screen.
-		if(goverbird)
+		if(isOver)
 		{
 			waited += Time.deltaTime;
 			if(waited >= 2)

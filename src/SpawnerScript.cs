@@ -9,10 +9,10 @@ public class SpawnerScript : MonoBehaviour {
 	private float nextEggTime;
 	bool basket;
 	int counter;
-	int spwndfrompt, level;
+	int levelSpawns, level;
 	
 	
-	public static float speed, i;
+	public static float speed, side;
 	// Use this for initialization
 	void Start () {
 	
@@ -22,21 +22,21 @@ public class SpawnerScript : MonoBehaviour {
 		counter=1;
 		level = 0;
 		
-		EggScript.misseddec=0;
-		EggScript.scoree=0;
-		spwndfrompt = 0;
+		EggScript.missedInRow=0;
+		EggScript.bonusScore=0;
+		levelSpawns = 0;
 		speed = 0;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(GameOver.goverbird==false)
+		if(GameOver.isOver==false)
 		{
 			// The bonus fires each time 12 run points build up, but only once the total score is
-			// above 50. Resetting scoree stops it repeating every frame.
-			if(EggScript.scoree>=12 &&  PlayerScript.theScore>50)
+			// above 50. Resetting bonusScore stops it repeating every frame.
+			if(EggScript.bonusScore>=12 &&  PlayerScript.theScore>50)
 			{
-				EggScript.scoree=0;
+				EggScript.bonusScore=0;
 				gameObject.AddComponent("Excell");
 				AudioSource.PlayClipAtPoint(excel, GameObject.Find("Main Camera").transform.position);
 			}
@@ -50,14 +50,14 @@ public class SpawnerScript : MonoBehaviour {
 				
 				// Levels 0 to 4 use spawn gaps of 2, 1.5, 1.3, 1.2 and 1 seconds. Every 10 spawns
 				// the level rises and speed grows by 0.125. Level 4 is the last.
-				if(spwndfrompt<10 && level==1)
+				if(levelSpawns<10 && level==1)
 				{
 					nextEggTime += 1.5f;
-					spwndfrompt++;
-					if(spwndfrompt>=10)
+					levelSpawns++;
+					if(levelSpawns>=10)
 					{
 						speed+=0.125f;
-						spwndfrompt = 0;
+						levelSpawns = 0;
 						level = 2;
 					}
 					else
@@ -66,14 +66,14 @@ public class SpawnerScript : MonoBehaviour {
 					}
 				}
 				
-				else if(spwndfrompt<10 && level==2)
+				else if(levelSpawns<10 && level==2)
 				{
 					nextEggTime += 1.3f;
-					spwndfrompt++;
-					if(spwndfrompt>=10)
+					levelSpawns++;
+					if(levelSpawns>=10)
 					{
 						speed+=0.125f;
-						spwndfrompt = 0;
+						levelSpawns = 0;
 						level = 3;
 					}
 					else
@@ -82,14 +82,14 @@ public class SpawnerScript : MonoBehaviour {
 					}
 				}
 				
-				else if(spwndfrompt<10 && level==3)
+				else if(levelSpawns<10 && level==3)
 				{
 					nextEggTime += 1.2f;
-					spwndfrompt++;
-					if(spwndfrompt>=10)
+					levelSpawns++;
+					if(levelSpawns>=10)
 					{
 						speed+=0.125f;
-						spwndfrompt = 0;
+						levelSpawns = 0;
 						level = 4;
 					}
 					else
@@ -101,18 +101,18 @@ public class SpawnerScript : MonoBehaviour {
 				else if(level==4)
 				{
 					nextEggTime += 1f;
-					spwndfrompt++;
+					levelSpawns++;
 					level = 4;
 				}
 				
 				else if(level==0)
 				{
 					nextEggTime+=2;
-					spwndfrompt++;
-					if(spwndfrompt>=10)
+					levelSpawns++;
+					if(levelSpawns>=10)
 					{
 						speed+=0.125f;
-						spwndfrompt = 0;
+						levelSpawns = 0;
 						level = 1;
 					}
 					else
@@ -212,9 +212,9 @@ public class SpawnerScript : MonoBehaviour {
 	{
 		// Integer Random.Range(-1,1) returns -1 or 0, giving an even chance of the left range
 		// (-2.3..-1) or the right range (1..2.3). The middle band is never used.
-		i = Random.Range(-1,1);
+		side = Random.Range(-1,1);
 		float pos;
-		if(i<0)
+		if(side<0)
 		{
 			pos = Random.Range(-2.3f, -1);
 		}

@@ -10,18 +10,18 @@ public class TouchDrag : MonoBehaviour
     bool selected;
     SphereCollider controller;//reference to script's collider
     bool isKinematic;
-    bool en1;
+    bool touchEnabled;
 
     public virtual void Start()
     {
-        // A missing "play" key reads as 0, so en1 is true.
+        // A missing "play" key reads as 0, so touchEnabled is true.
         if (PlayerPrefs.GetInt("play", 0) == 0)
         {
-            en1 = true;
+            touchEnabled = true;
         }
         else
         {
-            en1 = false;
+            touchEnabled = false;
         }
     }
 
@@ -34,7 +34,7 @@ public class TouchDrag : MonoBehaviour
         else
         {
             // Disabling only stops Unity's per-frame calls on this component; Start still never
-            // runs while disabled, so en1 keeps its default false until the component is enabled.
+            // runs while disabled, so touchEnabled keeps its default false until the component is enabled.
             TouchDrag d = (TouchDrag)GetComponent(typeof(TouchDrag));
             d.enabled = false;
         }
@@ -43,7 +43,7 @@ public class TouchDrag : MonoBehaviour
     public virtual void FixedUpdate()
     {
         // A finger moves the basket sideways to the finger's x; height and depth stay.
-        if (en1 && Input.touchCount > 0)
+        if (touchEnabled && Input.touchCount > 0)
         {
             Vector3 p = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
             oT.position = new Vector3(p.x, oT.position.y, oT.position.z);
