@@ -84,7 +84,7 @@ public class ChangeValue : MonoBehaviour {
 				}
 			}
 			
-			GUI.Label(new Rect(500, 559, 504,160), new GUIContent(speed + string.Empty), stylefortext);
+			GUI.Label(new Rect(500, 559, 504,160), new GUIContent(speed.ToString()), stylefortext);
 		}
 		
 		// Leaves without saving, so any change made on this screen is discarded.

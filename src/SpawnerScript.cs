@@ -151,7 +151,7 @@ public class SpawnerScript : MonoBehaviour {
 		{
 			spawnPosition = transform.position + new Vector3(1.63f, 0, 0);
 		}
-		Transform newEgg = Instantiate(bomb, spawnPosition, Quaternion.Euler(0, 180, 0)) as Transform;
+		Instantiate(bomb, spawnPosition, Quaternion.Euler(0, 180, 0));
 	}
 	
 	void SpawnEgg () {
@@ -173,7 +173,7 @@ public class SpawnerScript : MonoBehaviour {
 			eggIndex = Random.Range (0, eggPrefab.Length-1);
 			basket = false;
 		}
-		Transform newEgg = Instantiate(eggPrefab[eggIndex], spawnPosition, Quaternion.Euler(0, 180, 0)) as Transform;
+		Instantiate(eggPrefab[eggIndex], spawnPosition, Quaternion.Euler(0, 180, 0));
 		
 		// Index 11 shortens the gap that was just added. At level 0, for example, 2 becomes 1.2
 		// seconds.
